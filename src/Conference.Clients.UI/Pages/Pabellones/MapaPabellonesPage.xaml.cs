@@ -1,0 +1,42 @@
+using Xamarin.Forms.Xaml;
+using Esri.ArcGISRuntime.Data;
+using Esri.ArcGISRuntime.Mapping;
+using Esri.ArcGISRuntime.Geometry;
+using System;
+using Esri.ArcGISRuntime.Symbology;
+
+
+namespace Conference.Clients.UI.Pages.Pabellones
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class MapaPabellonesPage
+    {
+        ServiceFeatureTable _featureTable;
+        FeatureLayer _featureLayer;
+        public int x;
+
+        public MapaPabellonesPage(PabellonesModel pab)
+        {
+            InitializeComponent ();
+            x = pab.Pab;
+            Title = "Lugar del pabellón";
+            Initialize(x);
+        }
+        private String[] itemURLs = new String[]
+            {
+                "http://www.arcgis.com/home/webmap/viewer.html?webmap=10fe2614e8494b4b9c213a2343dc32e2",
+                "http://www.arcgis.com/home/webmap/viewer.html?webmap=10fe2614e8494b4b9c213a2343dc32e2",
+                "http://www.arcgis.com/home/webmap/viewer.html?webmap=10fe2614e8494b4b9c213a2343dc32e2",
+                "http://www.arcgis.com/home/webmap/viewer.html?webmap=10fe2614e8494b4b9c213a2343dc32e2",
+                "http://www.arcgis.com/home/webmap/viewer.html?webmap=10fe2614e8494b4b9c213a2343dc32e2",
+                "http://www.arcgis.com/home/webmap/viewer.html?webmap=10fe2614e8494b4b9c213a2343dc32e2"
+            };
+
+        private void Initialize(int n)
+        {
+            // Create new Map from the web map item
+            Esri.ArcGISRuntime.Mapping.Map myMap = new Esri.ArcGISRuntime.Mapping.Map(new Uri(itemURLs[n]));
+            MyMapView.Map = myMap;
+        }
+    }
+}
