@@ -1,9 +1,7 @@
 using Xamarin.Forms.Xaml;
 using Esri.ArcGISRuntime.Data;
 using Esri.ArcGISRuntime.Mapping;
-using Esri.ArcGISRuntime.Geometry;
 using System;
-using Esri.ArcGISRuntime.Symbology;
 
 
 namespace Conference.Clients.UI.Pages.Pabellones

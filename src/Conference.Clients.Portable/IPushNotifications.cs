@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+
+namespace Conference.Clients.Portable
+{
+    // Implemented and registered by the iOS platform project.
+    public interface IPushNotifications
+    {
+        Task RegisterForNotifications();
+    }
+}
