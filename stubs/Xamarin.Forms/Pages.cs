@@ -134,7 +134,7 @@ namespace Xamarin.Forms
 
         public Application() { Current = this; }
 
-        public static Application Current { get; set; }
+        public static Application Current { get; private set; }
         public ResourceDictionary Resources { get; set; }
         internal IReadOnlyList<Page> Modal => modal;
 

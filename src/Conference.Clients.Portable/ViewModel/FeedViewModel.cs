@@ -42,7 +42,6 @@ namespace Conference.Clients.Portable
 
         void Load(params Action<ConferenceData>[] parts)
         {
-            if (IsBusy) return;
             IsBusy = true;
             try
             {
