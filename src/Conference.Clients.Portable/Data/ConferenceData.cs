@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Newtonsoft.Json;
 
 namespace Conference.Clients.Portable
@@ -33,6 +34,9 @@ namespace Conference.Clients.Portable
         public List<Event> Events { get; set; }
         public List<SocialPost> Social { get; set; }
         public List<Notification> Notifications { get; set; }
+
+        // The events of a day, as Settings.QueryEvents names it, by their start.
+        public IEnumerable<Event> EventsOfDay(string day) => Events.Where(e => e.Day == day).OrderBy(e => e.Start);
 
         public static ConferenceData Load()
         {

@@ -13,10 +13,7 @@ namespace Conference.Clients.UI.Pages.AerialShow
         {
             InitializeComponent();
             Title = Settings.Current.QueryEvents + " de abril de 2019";
-            ListViewShow.ItemsSource = ConferenceData.Load().Events
-                .Where(e => e.Day == Settings.Current.QueryEvents)
-                .OrderBy(e => e.Start)
-                .ToList();
+            ListViewShow.ItemsSource = ConferenceData.Load().EventsOfDay(Settings.Current.QueryEvents).ToList();
         }
     }
 }

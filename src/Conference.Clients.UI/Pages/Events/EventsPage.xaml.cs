@@ -15,9 +15,7 @@ namespace Conference.Clients.UI.Pages.Events
         {
             InitializeComponent();
             Title = "Eventos del día " + EventSelector.Selector;
-            ListViewEvents.ItemsSource = ConferenceData.Load().Events
-                .Where(e => e.Day == Settings.Current.QueryEvents)
-                .OrderBy(e => e.Start)
+            ListViewEvents.ItemsSource = ConferenceData.Load().EventsOfDay(Settings.Current.QueryEvents)
                 .GroupBy(e => e.Start.ToString("HH:mm"))
                 .Select(g => new Grouping<string, Event>(g.Key, g))
                 .ToList();
