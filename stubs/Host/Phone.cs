@@ -1,5 +1,6 @@
 // Stand-in for the phone: sets the platform, starts the app, relays the user's commands to it and prints
-// the screen: the top modal page, else the current tab's top page, with only what is visible.
+// the screen: the top modal page, else the current tab's top page, with only what is visible. It keeps the
+// app's Properties in the file it is given and, as iOS, registers the iOS IPushNotifications.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -14,12 +15,18 @@ namespace Host
     {
         readonly TextWriter output;
 
-        public Phone(string platform, TextWriter output)
+        public Phone(string platform, TextWriter output, string propertiesFile)
         {
             this.output = output;
             Device.RuntimePlatform = platform;
             Device.UriOpener = uri => output.WriteLine($"(open {uri})");
             Page.AlertPresenter = (title, message, cancel) => output.WriteLine($"! {title}: {message} [{cancel}]");
+            Application.PropertiesFile = propertiesFile;
+            if (platform == Device.iOS)
+            {
+                PushNotifications.Output = output;
+                DependencyService.Register<PushNotifications>();
+            }
             App = new App();
             App.SendStart();
         }
@@ -78,6 +85,12 @@ namespace Host
 
         bool Tap(string text)
         {
+            var item = Shown.ToolbarItems.FirstOrDefault(i => i.Text == text);
+            if (item != null)
+            {
+                item.Command.Execute(null);
+                return true;
+            }
             foreach (var element in Visible(Shown).ToList())
             {
                 if (element is Button button && button.Text == text)
@@ -107,6 +120,8 @@ namespace Host
             var screen = new StringBuilder($"== {page.Title} ==\n");
             if (Modal.Count == 0 && App.MainPage is TabbedPage tabs)
                 screen.Append("tabs: " + string.Join(" | ", tabs.Children.Select(c => (c == tabs.CurrentPage ? "*" : "") + c.Title)) + "\n");
+            if (page.ToolbarItems.Count > 0)
+                screen.Append(string.Join(" ", page.ToolbarItems.Select(i => $"[{i.Text}]")) + "\n");
             foreach (var element in Visible(page))
             {
                 var line = element switch

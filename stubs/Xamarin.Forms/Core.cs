@@ -166,9 +166,22 @@ namespace Xamarin.Forms
         public static void OpenUri(Uri uri) => UriOpener?.Invoke(uri);
     }
 
-    // The platform projects that register implementations don't run here: nothing is registered.
+    // The implementations that the platform project registers; Get gives one instance of the registered
+    // implementation of T, or null where none is registered.
     public static class DependencyService
     {
-        public static T Get<T>() where T : class => null;
+        static readonly Dictionary<Type, object> implementations = new Dictionary<Type, object>();
+
+        public static void Register<T>() where T : class
+        {
+            if (!implementations.ContainsKey(typeof(T))) implementations[typeof(T)] = null;
+        }
+
+        public static T Get<T>() where T : class
+        {
+            var type = implementations.Keys.FirstOrDefault(typeof(T).IsAssignableFrom);
+            if (type == null) return null;
+            return (T)(implementations[type] ?? (implementations[type] = Activator.CreateInstance(type)));
+        }
     }
 }

@@ -1,9 +1,12 @@
 // Stand-in for Xamarin.Forms' pages, navigation and Application: navigation stacks, the modal stack,
 // tabs, and Appearing/Disappearing as a page comes to the top of the screen or leaves it.
-// DisplayAlert hands its text to the host (AlertPresenter) and completes.
+// DisplayAlert hands its text to the host (AlertPresenter) and completes. Application.Properties are kept in
+// the file that the host names (PropertiesFile), as a phone keeps an app's storage.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
@@ -132,9 +135,30 @@ namespace Xamarin.Forms
         bool started;
         readonly List<Page> modal = new List<Page>();
 
-        public Application() { Current = this; }
+        static readonly DataContractSerializer serializer = new DataContractSerializer(typeof(Dictionary<string, object>));
+
+        public Application()
+        {
+            Current = this;
+            if (File.Exists(PropertiesFile))
+                using (var stream = File.OpenRead(PropertiesFile))
+                    Properties = (IDictionary<string, object>)serializer.ReadObject(stream);
+        }
 
         public static Application Current { get; private set; }
+
+        // Named by the host before it creates the app.
+        public static string PropertiesFile { get; set; }
+
+        public IDictionary<string, object> Properties { get; } = new Dictionary<string, object>();
+
+        public Task SavePropertiesAsync()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(PropertiesFile));
+            using (var stream = File.Create(PropertiesFile))
+                serializer.WriteObject(stream, Properties);
+            return Task.CompletedTask;
+        }
         public ResourceDictionary Resources { get; set; }
         internal IReadOnlyList<Page> Modal => modal;
 

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Conference.Clients.Portable;
 using Host;
@@ -8,17 +9,27 @@ using Xunit;
 
 namespace Conference.Clients.Tests
 {
-    // Drives the app through the host, as a user does: tap, type, tab, back, resume.
-    public abstract class HostTest
+    // Drives the app through the host, as a user does: tap, type, tab, back, resume. Each test keeps the
+    // app's Properties in a file of its own, in a temporary folder.
+    public abstract class HostTest : IDisposable
     {
         readonly StringWriter output = new StringWriter();
+        readonly string properties = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Properties.xml");
 
         protected Phone Phone { get; private set; }
 
         protected void Start(string platform = Device.Android, bool firstRun = false)
         {
+            Restart(platform);
             Settings.Current.FirstRun = firstRun;
-            Phone = new Phone(platform, output);
+        }
+
+        // A new app on the same Properties.
+        protected void Restart(string platform = Device.Android) => Phone = new Phone(platform, output, properties);
+
+        public void Dispose()
+        {
+            if (File.Exists(properties)) Directory.Delete(Path.GetDirectoryName(properties), true);
         }
 
         // Past the welcome message, on the tabs.

@@ -15,16 +15,20 @@ namespace Conference.Clients.Tests
     public class JobTests : HostTest
     {
         [Fact]
-        public void StartShowsTheWelcomeOverTheTabsAndAceptarClosesIt()
+        public void StartShowsTheWelcomeAndOnlyAFirstRunAsksForTheEmail()
         {
-            Start();
+            Restart();
             var welcome = Phone.Screen();
             Assert.StartsWith("== ¿Cómo llegar al evento? ==\n(image general.png)\nAntes permítanme", welcome);
             Assert.EndsWith("[Aceptar]\n", welcome);
+            Run("tap Aceptar", "type ana@example.com", "tap Entrar");
+
+            Restart();
             Assert.StartsWith("== Conferencias ==\ntabs: *Conferencias | Eventos | Exhibición aérea | Pabellones | Lugar de encuentro | Aviso de privacidad | Cerrar sesión\n",
                 Run("tap Aceptar"));
+            Run("tab Cerrar sesión", "tap Salir");
 
-            Start(firstRun: true);
+            Restart();
             Assert.StartsWith("== Iniciar sesión ==", Run("tap Aceptar"));
         }
 
@@ -69,9 +73,10 @@ namespace Conference.Clients.Tests
         }
 
         [Fact]
-        public void TheFeedLoadsOnShowingOnAPullAndOnResume()
+        public void TheFeedLoadsOnShowingOnAPullOnResumeAndOnUWPsRefresh()
         {
-            StartOnTabs();
+            Start(Device.UWP);
+            Run("tap Aceptar");
             var feed = (FeedViewModel)Phone.Shown.BindingContext;
             Assert.Equal(new[] { 24, 24, 23 }, feed.Tweets.Select(t => t.Date.Day));
             Assert.Equal("La exhibición aérea del día comienza a las 11:00.", feed.Notification.Text);
@@ -88,6 +93,10 @@ namespace Conference.Clients.Tests
             Run("resume");
             Assert.Equal(3, feed.Tweets.Count);
             Assert.NotNull(feed.Notification);
+
+            feed.Tweets.Clear();
+            Assert.Equal("[Refresh]", Run("tap Refresh").Split('\n')[2]);
+            Assert.Equal(3, feed.Tweets.Count);
         }
 
         [Fact]
@@ -202,10 +211,10 @@ namespace Conference.Clients.Tests
         }
 
         [Fact]
-        public void OnIOSTheLoginComesInsideANavigationPage()
+        public void OnIOSTheLoginComesInsideANavigationPageAfterARegistrationForNotifications()
         {
             Start(Device.iOS, firstRun: true);
-            Run("tap Aceptar");
+            Assert.StartsWith("(registered for notifications)\n== Iniciar sesión ==", Run("tap Aceptar"));
             Assert.IsType<ConferenceNavigationPage>(Phone.App.MainPage.Navigation.ModalStack.Single());
             Assert.IsType<LoginPage>(Phone.Shown);
             Run("type ana@example.com", "tap Entrar");
@@ -215,7 +224,8 @@ namespace Conference.Clients.Tests
             Assert.DoesNotContain("El comité organizador", notice);
             Assert.DoesNotContain("Acerca de la app", notice);
 
-            Run("tab Cerrar sesión", "tap Salir");
+            Run("tab Cerrar sesión");
+            Assert.StartsWith("(registered for notifications)\n== Iniciar sesión ==", Run("tap Salir"));
             Assert.IsType<ConferenceNavigationPage>(Phone.App.MainPage.Navigation.ModalStack.Single());
             Assert.IsType<LoginPage>(Phone.Shown);
         }
