@@ -159,6 +159,7 @@ namespace Xamarin.Forms
                 serializer.WriteObject(stream, Properties);
             return Task.CompletedTask;
         }
+
         public ResourceDictionary Resources { get; set; }
         internal IReadOnlyList<Page> Modal => modal;
 

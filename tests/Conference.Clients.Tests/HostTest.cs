@@ -33,9 +33,9 @@ namespace Conference.Clients.Tests
         }
 
         // Past the welcome message, on the tabs.
-        protected void StartOnTabs()
+        protected void StartOnTabs(string platform = Device.Android)
         {
-            Start();
+            Start(platform);
             Run("tap Aceptar");
         }
 

@@ -75,8 +75,7 @@ namespace Conference.Clients.Tests
         [Fact]
         public void TheFeedLoadsOnShowingOnAPullOnResumeAndOnUWPsRefresh()
         {
-            Start(Device.UWP);
-            Run("tap Aceptar");
+            StartOnTabs(Device.UWP);
             var feed = (FeedViewModel)Phone.Shown.BindingContext;
             Assert.Equal(new[] { 24, 24, 23 }, feed.Tweets.Select(t => t.Date.Day));
             Assert.Equal("La exhibición aérea del día comienza a las 11:00.", feed.Notification.Text);
