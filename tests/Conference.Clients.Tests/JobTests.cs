@@ -207,6 +207,7 @@ namespace Conference.Clients.Tests
             Run("tab Cerrar sesión", "tap Salir");
             Assert.StartsWith("== Iniciar sesión ==", Phone.Screen());
             Assert.True(Settings.Current.FirstRun);
+            Assert.False(Settings.Current.Logueado);
         }
 
         [Fact]

@@ -23,11 +23,11 @@ namespace Conference.Clients.UI
 
             if (!Portable.Settings.Current.FirstRun)
             {
-                Finish();
+                await Finish();
             }
             else
             {
-                Finish();
+                await Finish();
                 Page page = null;
                 if (Device.RuntimePlatform == "Android")
                     page = new LoginPage();

@@ -20,9 +20,9 @@ namespace Conference.Clients.UI.Pages.SignOut
         private async void ButtonGetOut_Clicked(object sender, EventArgs e)
         {
             Portable.Settings.Current.FirstRun = true;
-            Portable.Settings.Current.Logueado = true;
+            Portable.Settings.Current.Logueado = false;
 
-            Finish();
+            await Finish();
             Page page = null;
 
             if (Device.RuntimePlatform == "Android")
