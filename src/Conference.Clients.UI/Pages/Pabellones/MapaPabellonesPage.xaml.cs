@@ -11,14 +11,14 @@ namespace Conference.Clients.UI.Pages.Pabellones
     {
         ServiceFeatureTable _featureTable;
         FeatureLayer _featureLayer;
-        public int x;
+        public int pabellon;
 
         public MapaPabellonesPage(PabellonesModel pab)
         {
             InitializeComponent ();
-            x = pab.Pab;
+            pabellon = pab.Pab;
             Title = "Lugar del pabellón";
-            Initialize(x);
+            Initialize(pabellon);
         }
         private String[] itemURLs = new String[]
             {
@@ -33,7 +33,7 @@ namespace Conference.Clients.UI.Pages.Pabellones
         private void Initialize(int n)
         {
             // Create new Map from the web map item
-            Esri.ArcGISRuntime.Mapping.Map myMap = new Esri.ArcGISRuntime.Mapping.Map(new Uri(itemURLs[n]));
+            Map myMap = new Map(new Uri(itemURLs[n]));
             MyMapView.Map = myMap;
         }
     }

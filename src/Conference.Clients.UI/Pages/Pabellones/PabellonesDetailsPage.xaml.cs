@@ -13,17 +13,17 @@ namespace Conference.Clients.UI.Pages.Pabellones
             InitializeComponent();
             ButtonGoToMap.Clicked += ButtonGoToMap_Clicked;
             BindingContext = pab;
-            x = pab.Pab;
+            pabellon = pab.Pab;
         }
 
-        public int x;
+        public int pabellon;
 
         private async void ButtonGoToMap_Clicked(object sender, EventArgs e)
         {
             
             PabellonesModel pabModel = new PabellonesModel
             {
-                Pab = x,
+                Pab = pabellon,
             };
 
             await NavigationService.PushAsync(Navigation, new MapaPabellonesPage(pabModel));
