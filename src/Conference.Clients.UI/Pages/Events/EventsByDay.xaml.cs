@@ -19,7 +19,7 @@ namespace Conference.Clients.UI.Pages.Events
             {
                 Command = new Command(async () =>
                 {
-                    EventSelector.Selector = (1);
+                    EventSelector.Selector = 1;
                     Settings.Current.QueryEvents = "1";
                     await NavigationService.PushAsync(this.Navigation, new EventsPage(), true);
                 })
@@ -30,7 +30,7 @@ namespace Conference.Clients.UI.Pages.Events
                 Command = new Command(async () =>
                 {
                     Settings.Current.QueryEvents = "2";
-                    EventSelector.Selector = (2);
+                    EventSelector.Selector = 2;
                     await NavigationService.PushAsync(this.Navigation, new EventsPage(), true);
                 })
             });
@@ -40,7 +40,7 @@ namespace Conference.Clients.UI.Pages.Events
                 Command = new Command(async () =>
                 {
                     Settings.Current.QueryEvents = "3";
-                    EventSelector.Selector = (3);
+                    EventSelector.Selector = 3;
                     await NavigationService.PushAsync(this.Navigation, new EventsPage(), true);
                 })
             });

@@ -10,9 +10,7 @@ namespace Conference.Clients.UI.Pages.Home
         {
             InitializeComponent();
 
-            int ii = esp.Esp;
-
-            switch (ii)
+            switch (esp.Esp)
             {
                 case 1:
 

@@ -29,7 +29,7 @@ namespace Conference.Clients.UI
             {
                 await Finish();
                 Page page = null;
-                if (Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.Android)
                     page = new LoginPage();
                 else
                     page = new ConferenceNavigationPage(new LoginPage());
@@ -46,11 +46,11 @@ namespace Conference.Clients.UI
 
         private async Task Finish() {
 
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
-                Conference.Clients.Portable.IPushNotifications Nps = Xamarin.Forms.DependencyService.Get<Conference.Clients.Portable.IPushNotifications>();
-                if (Nps != null)
-                    await Nps.RegisterForNotifications();
+                var notifications = DependencyService.Get<Portable.IPushNotifications>();
+                if (notifications != null)
+                    await notifications.RegisterForNotifications();
 
                 await Navigation.PopModalAsync();
             }

@@ -12,9 +12,7 @@ namespace Conference.Clients.UI.Pages.SignOut
         public SignOutPage()
         {
             InitializeComponent();
-            {
-                ButtonGetOut.Clicked += ButtonGetOut_Clicked;
-            }
+            ButtonGetOut.Clicked += ButtonGetOut_Clicked;
         }
 
         private async void ButtonGetOut_Clicked(object sender, EventArgs e)
@@ -25,7 +23,7 @@ namespace Conference.Clients.UI.Pages.SignOut
             await Finish();
             Page page = null;
 
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 page = new LoginPage();
             }
@@ -44,7 +42,7 @@ namespace Conference.Clients.UI.Pages.SignOut
 
         async Task Finish()
         {
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 var notifications = DependencyService.Get<IPushNotifications>();
                 if (notifications != null) await notifications.RegisterForNotifications();
