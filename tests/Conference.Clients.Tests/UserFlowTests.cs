@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Conference.Clients.Tests
 {
-    public class JobTests : HostTest
+    public class UserFlowTests : HostTest
     {
         [Fact]
         public void StartShowsTheWelcomeAndOnlyAFirstRunAsksForTheEmail()
